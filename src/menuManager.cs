@@ -76,12 +76,15 @@ public class menuManager : MonoBehaviour {
         logos[0].transform.localPosition = new Vector3(logos[0].transform.localPosition.x, logos[0].transform.localPosition.y, 8f);
         logos[1].transform.localPosition = new Vector3(logos[1].transform.localPosition.x, logos[1].transform.localPosition.y, -7f);
 
-        // Only entries 0 and 1 are filled (both -8), and the rest stay 0. Buttons from index 2 on
-        // and both titles (entries 5 and 6) therefore start at 0. More than 10 buttons would
-        // overrun this array.
+        // One entry per button (x = -8), then entries 5 and 6 for the titles' starting z. More
+        // than 5 buttons would overwrite the titles' entries.
         menuItemsStartingPositions = new float[10];
-        menuItemsStartingPositions[0] = menuButtons[0].transform.localPosition.x;
-        menuItemsStartingPositions[1] = menuButtons[1].transform.localPosition.x;
+        for (int i = 0; i < menuButtons.Length; i++)
+        {
+            menuItemsStartingPositions[i] = menuButtons[i].transform.localPosition.x;
+        }
+        menuItemsStartingPositions[5] = logos[0].transform.localPosition.z;
+        menuItemsStartingPositions[6] = logos[1].transform.localPosition.z;
 
         animateObjects();
 
