@@ -20,13 +20,14 @@ public static class Program
         }
     }
 
-    /// <summary>Registers both scenes and loads the menu.</summary>
+    /// <summary>Registers both scenes, loads the menu and runs its first frame.</summary>
     public static void Start()
     {
         Engine.hasQuit = false;
         SceneManager.builders["menu-c#"] = BuildMenu;
         SceneManager.builders["game-c#"] = BuildGame;
         SceneManager.LoadScene("menu-c#");
+        Engine.Frame();
         Engine.Frame();
     }
 

@@ -190,7 +190,7 @@ namespace UnityEngine
         public static float volume = 1f;
     }
 
-    /// <summary>Clips are blank, so a sound counts as playing only in the frame it starts.</summary>
+    /// <summary>Clips are blank, so a sound counts as playing only in the frame it starts; muted, it prints nothing.</summary>
     public class AudioSource : Behaviour
     {
         int playedFrame = -1;
@@ -201,7 +201,7 @@ namespace UnityEngine
         {
             if (!enabled || clip == null) return;
             playedFrame = Engine.frameCount;
-            Engine.Show("[sound] " + clip.name);
+            if (AudioListener.volume > 0) Engine.Show("[sound] " + clip.name);
         }
     }
 
