@@ -204,7 +204,7 @@ public class GameTests : SceneTest
         Assert.Equal("Bob  Won", Object("loosetext").GetComponent<Text>().text);
         Assert.Equal("Second player won", Object("winPlaneText").GetComponent<TextMesh>().text);
         Assert.Equal(10, Count("[new] fireWorks"));
-        Assert.Equal(1, Count("[ad] Unity ad") - 1);
+        Assert.Equal(2, Count("[ad] Unity ad"));
     }
 
     [Fact]
