@@ -16,7 +16,7 @@ namespace UnityEngine
     {
         public static TextWriter Out = Console.Out;
         public static bool hasQuit;
-        public static int frameCount;
+        internal static int frameCount;
         internal static double time;
         internal static bool building;
         internal static readonly List<GameObject> objects = new List<GameObject>();
