@@ -11,7 +11,6 @@ public class GameTests : SceneTest
     static string Status => Object("screenText").GetComponent<TextMesh>().text;
     static int Cell(string token) => Program.CellOf(Object(token));
     static string Face(string dice) => Object(dice).GetComponent<Renderer>().material.name;
-    int Count(string text) => Seen.Split(text).Length - 1;
 
     [Theory]
     [InlineData(0, 1, 0, 0.74f)]

@@ -24,6 +24,9 @@ public abstract class SceneTest
 
     protected string Seen => output.ToString();
 
+    /// <summary>How many times the text was printed.</summary>
+    protected int Count(string text) => Seen.Split(text).Length - 1;
+
     protected void Do(params string[] commands)
     {
         foreach (string command in commands) Program.Do(command);

@@ -133,7 +133,7 @@ public class MenuTests : SceneTest
         Assert.NotNull(Object("menu"));
         Assert.Null(Object("share panel"));
         Do("click openshare", "click closeshare", "tap shareyes");
-        Assert.Equal(2, Seen.Split(sheet).Length - 1);
+        Assert.Equal(2, Count(sheet));
         Do("tap shareno");
         Assert.NotNull(Object("menu"));
     }
@@ -145,7 +145,7 @@ public class MenuTests : SceneTest
         Do("tap more");
         Assert.NotNull(Object("more panel"));
         Do("click openmorelink", "click closemore", "tap moreyes");
-        Assert.Equal(2, Seen.Split(link).Length - 1);
+        Assert.Equal(2, Count(link));
         Do("click openmore", "click closemore", "tap moreno");
         Assert.Null(Object("more panel"));
         Assert.NotNull(Object("menu"));
@@ -195,6 +195,6 @@ public class MenuTests : SceneTest
         PlayerPrefs.SetInt("aliloose1", 5);
         Do("click showloadingad");
         Assert.Equal(5, PlayerPrefs.GetInt("aliloose1"));
-        Assert.Equal(3, Seen.Split("interstitial").Length - 1 + Seen.Split("Unity ad").Length - 1);
+        Assert.Equal(3, Count("interstitial") + Count("Unity ad"));
     }
 }
