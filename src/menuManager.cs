@@ -76,8 +76,8 @@ public class menuManager : MonoBehaviour {
         logos[0].transform.localPosition = new Vector3(logos[0].transform.localPosition.x, logos[0].transform.localPosition.y, 8f);
         logos[1].transform.localPosition = new Vector3(logos[1].transform.localPosition.x, logos[1].transform.localPosition.y, -7f);
 
-        // One entry per button (x = -8), then entries 5 and 6 for the titles' starting z. More
-        // than 5 buttons would overwrite the titles' entries.
+        // One entry per button (x = -8), then entries 5 and 6 for the titles' starting z. A sixth
+        // and seventh button would share the titles' entries, and more than 10 overrun the array.
         menuItemsStartingPositions = new float[10];
         for (int i = 0; i < menuButtons.Length; i++)
         {
