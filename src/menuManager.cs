@@ -106,7 +106,7 @@ public class menuManager : MonoBehaviour {
     {
         // Each button starts later in turn, at index / 3.5 + 0.1 s: button 0 at 0.1 s, button 2 at
         // about 0.67 s.
-        yield return new WaitForSeconds((float)((float)_index / 3.5f + 0.1f));
+        yield return new WaitForSeconds(_index / 3.5f + 0.1f);
 
         float t = 0;
         float alpha = 0;
