@@ -77,8 +77,6 @@ public class stringTable_DE : MonoBehaviour
         
         // An unknown key makes the Hashtable indexer return null, and ToString on it throws, so
         // callers must pass only keys listed above.
-        string returnStr = hashtable_DE[_phrase].ToString();
-        
-        return returnStr;
+        return hashtable_DE[_phrase].ToString();
     }
 }

@@ -75,8 +75,6 @@ public class stringTable_EN : MonoBehaviour
         hashtable_EN[""]  = "";
         
         // A key that is not listed returns null from the indexer, and ToString on it throws.
-        string returnStr = hashtable_EN[_phrase].ToString();
-        
-        return returnStr;
+        return hashtable_EN[_phrase].ToString();
     }
 }
