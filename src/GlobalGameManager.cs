@@ -131,10 +131,10 @@ public class GlobalGameManager : MonoBehaviour {
 
         // The value of "bgIndex" picks both the background texture and the board layout below. The
         // cases cover 0 to 4.
-        int tmp = PlayerPrefs.GetInt("bgIndex");
-        backgroundPlane.GetComponent<Renderer>().material.mainTexture = backgroundTexture[tmp];
+        int bgIndex = PlayerPrefs.GetInt("bgIndex");
+        backgroundPlane.GetComponent<Renderer>().material.mainTexture = backgroundTexture[bgIndex];
 
-        switch (tmp) {
+        switch (bgIndex) {
             case 0:
                 totalLadders = 5;
                 totalSnakes = 5;
