@@ -108,8 +108,6 @@ public static class Program
         return go;
     }
 
-    static T With<T>(GameObject go) where T : Component, new() => go.AddComponent<T>();
-
     static Texture2D Texture(string name) => new Texture2D { name = name };
 
     static AudioClip Clip(string name) => new AudioClip { name = name };
@@ -118,11 +116,11 @@ public static class Program
     {
         GameObject camera = Make("Main Camera");
         camera.tag = "MainCamera";
-        With<Camera>(camera);
-        With<AudioSource>(camera).clip = Clip("music");
+        camera.AddComponent<Camera>();
+        camera.AddComponent<AudioSource>().clip = Clip("music");
         GameObject ads = Make("ads");
         ads.tag = "ads";
-        With<GoogleMobileAdsDemoScript>(ads);
+        ads.AddComponent<GoogleMobileAdsDemoScript>();
     }
 
     static void BuildMenu()
@@ -135,14 +133,14 @@ public static class Program
             Button(others[i], 2f + 1.2f * (i % 4), 3f - 1.2f * (i / 4));
         }
 
-        menuManager manager = With<menuManager>(Make("menuManager"));
+        menuManager manager = Make("menuManager").AddComponent<menuManager>();
         manager.menuButtons = buttons;
         manager.logos = new[] { Make("title_1", 0, 4.1f), Make("title_2", 0, -5f) };
         manager.finalPositionX = new float[] { 0, 0, 0, 0, 0 };
 
         GameObject menuObject = Make("Menu");
-        With<AudioSource>(menuObject);
-        Menu menu = With<Menu>(menuObject);
+        menuObject.AddComponent<AudioSource>();
+        Menu menu = menuObject.AddComponent<Menu>();
         menu.menuClickSfx = Clip("menuClickSfx");
         menu.namepanel = Make("namepanel", active: false);
         menu.loading = Make("loading", active: false);
@@ -151,8 +149,8 @@ public static class Program
         menu.more = Make("more panel", active: false);
         menu.rate = Make("rate panel", active: false);
         menu.menu = Make("menu");
-        menu.fd = With<InputField>(Make("fd"));
-        menu.fd1 = With<InputField>(Make("fd1"));
+        menu.fd = Make("fd").AddComponent<InputField>();
+        menu.fd1 = Make("fd1").AddComponent<InputField>();
         menu.startBtn = buttons[0];
         menu.start2Btn = buttons[1];
         menu.helpBtn = buttons[2];
@@ -179,9 +177,9 @@ public static class Program
         }
 
         GameObject managerObject = Make("GameManager");
-        With<AudioSource>(managerObject);
-        With<gfxActivator>(managerObject);
-        GlobalGameManager game = With<GlobalGameManager>(managerObject);
+        managerObject.AddComponent<AudioSource>();
+        managerObject.AddComponent<gfxActivator>();
+        GlobalGameManager game = managerObject.AddComponent<GlobalGameManager>();
         foreach (var clip in typeof(GlobalGameManager).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
         {
             clip.SetValue(game, Clip(clip.Name));
@@ -203,13 +201,13 @@ public static class Program
         game.GUI_AI = Shape("GUI_AI");
         game.GUI_Circle = Shape("GUI_Circle");
         game.screenTextObject = Make("screenText");
-        With<TextMesh>(game.screenTextObject);
+        game.screenTextObject.AddComponent<TextMesh>();
         game.winPlaneText = Make("winPlaneText");
-        With<TextMesh>(game.winPlaneText);
+        game.winPlaneText.AddComponent<TextMesh>();
         game.mywinner = Make("win panel", active: false);
         game.mylooser = Make("lose panel", active: false);
-        game.wintext = With<Text>(Make("wintext"));
-        game.loosetext = With<Text>(Make("loosetext"));
+        game.wintext = Make("wintext").AddComponent<Text>();
+        game.loosetext = Make("loosetext").AddComponent<Text>();
         game.slideTrailRenderer = Make("slideTrailRenderer");
         game.fireWorks = new[] { Engine.Prefab("fireWorks[0]"), Engine.Prefab("fireWorks[1]") };
         game.bubbleSplash = Engine.Prefab("bubbleSplash");
